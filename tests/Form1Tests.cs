@@ -21,5 +21,26 @@ namespace BrabeTra.Tests
                 }
             });
         }
+
+        [Fact]
+        public void HoldsTheAppServersJobsProvincesButtonsAndLink()
+        {
+            Ui.Run(() =>
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    Assert.Equal(Titles("mashagel.xml", "Mashagel"), ((CheckedListBox)form.Controls["checkedListBox1"]).Items.Cast<string>());
+                    Assert.Equal(Titles("ostan.xml", "Ostan"), ((CheckedListBox)form.Controls["checkedListBox2"]).Items.Cast<string>());
+                    Assert.Equal(Titles("button.xml", "Button"), form.Controls["flowLayoutPanel1"].Controls.Cast<Control>().Select(x => x.Text));
+                    Assert.Equal(Ui.Stub("app/link.xml").Descendants("Link").Single().Attribute("url").Value, form.Controls["linkLabel1"].Text);
+                }
+            });
+        }
+
+        static string[] Titles(string file, string element)
+        {
+            return Ui.Stub("app/" + file).Descendants(element).Select(x => x.Attribute("title").Value).ToArray();
+        }
     }
 }
