@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -34,6 +35,31 @@ namespace BrabeTra.Tests
                     Assert.Equal(Titles("ostan.xml", "Ostan"), ((CheckedListBox)form.Controls["checkedListBox2"]).Items.Cast<string>());
                     Assert.Equal(Titles("button.xml", "Button"), form.Controls["flowLayoutPanel1"].Controls.Cast<Control>().Select(x => x.Text));
                     Assert.Equal(Ui.Stub("app/link.xml").Descendants("Link").Single().Attribute("url").Value, form.Controls["linkLabel1"].Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void RestoresTheBalloonIntervalAndProvincesItSavedOnClosing()
+        {
+            Ui.Run(() =>
+            {
+                File.Delete(Path.Combine(Application.UserAppDataPath, "settings.xml"));
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    ((CheckBox)form.Controls["checkBox1"]).Checked = true;
+                    ((ComboBox)form.Controls["comboBox1"]).SelectedIndex = 2;
+                    ((CheckedListBox)form.Controls["checkedListBox2"]).SetItemChecked(1, true);
+                    ((CheckedListBox)form.Controls["checkedListBox2"]).SetItemChecked(2, true);
+                    form.Close();
+                }
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    Assert.True(((CheckBox)form.Controls["checkBox1"]).Checked);
+                    Assert.Equal(2, ((ComboBox)form.Controls["comboBox1"]).SelectedIndex);
+                    Assert.Equal(Titles("ostan.xml", "Ostan").Skip(1).Take(2), ((CheckedListBox)form.Controls["checkedListBox2"]).CheckedItems.Cast<string>());
                 }
             });
         }

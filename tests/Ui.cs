@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -15,6 +16,13 @@ namespace BrabeTra.Tests
     static class Ui
     {
         static readonly string Stubs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs");
+
+        // Mono frees a finished HTTP connection through the thread that opened it, and a test's thread stops
+        // pumping messages once its form is shown: let the many forms of a run have connections of their own.
+        static Ui()
+        {
+            ServicePointManager.DefaultConnectionLimit = 100;
+        }
 
         public static void Run(Action body)
         {

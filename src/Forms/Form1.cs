@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace BrabeTra
@@ -20,7 +22,14 @@ namespace BrabeTra
         private FlowLayoutPanel flowLayoutPanel1;
         private LinkLabel linkLabel1;
         private Button button1;
+        private CheckBox checkBox1;
+        private ComboBox comboBox1;
+        private Timer timer1;
+        private NotifyIcon notifyIcon1;
         private FeedManager feedManager = new FeedManager();
+        private saveProperties props = new saveProperties();
+        private string settingsFile = Path.Combine(Application.UserAppDataPath, "settings.xml");
+        private int[] intervals = { 5, 15, 30, 60 };
 
         /// <summary>
         /// Clean up any resources being used.
@@ -42,6 +51,7 @@ namespace BrabeTra
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.listView1 = new System.Windows.Forms.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.checkedListBox1 = new System.Windows.Forms.CheckedListBox();
@@ -49,6 +59,10 @@ namespace BrabeTra
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.linkLabel1 = new System.Windows.Forms.LinkLabel();
             this.button1 = new System.Windows.Forms.Button();
+            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.comboBox1 = new System.Windows.Forms.ComboBox();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
             this.SuspendLayout();
             // 
             // listView1
@@ -91,6 +105,39 @@ namespace BrabeTra
             this.checkedListBox2.Size = new System.Drawing.Size(182, 132);
             this.checkedListBox2.TabIndex = 2;
             // 
+            // checkBox1
+            // 
+            this.checkBox1.Location = new System.Drawing.Point(385, 290);
+            this.checkBox1.Name = "checkBox1";
+            this.checkBox1.Size = new System.Drawing.Size(182, 20);
+            this.checkBox1.TabIndex = 3;
+            this.checkBox1.Text = "نمایش بالون";
+            this.checkBox1.UseVisualStyleBackColor = true;
+            // 
+            // comboBox1
+            // 
+            this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox1.Items.AddRange(new object[] {
+            "هر 5 دقیقه",
+            "هر 15 دقیقه",
+            "هر 30 دقیقه",
+            "هر 60 دقیقه"});
+            this.comboBox1.Location = new System.Drawing.Point(385, 316);
+            this.comboBox1.Name = "comboBox1";
+            this.comboBox1.Size = new System.Drawing.Size(182, 21);
+            this.comboBox1.TabIndex = 4;
+            this.comboBox1.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            // 
+            // timer1
+            // 
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // notifyIcon1
+            // 
+            this.notifyIcon1.Icon = System.Drawing.SystemIcons.Application;
+            this.notifyIcon1.Text = "BrabeTra";
+            this.notifyIcon1.Visible = true;
+            // 
             // button1
             // 
             this.button1.Location = new System.Drawing.Point(385, 369);
@@ -124,6 +171,8 @@ namespace BrabeTra
             this.Controls.Add(this.linkLabel1);
             this.Controls.Add(this.flowLayoutPanel1);
             this.Controls.Add(this.button1);
+            this.Controls.Add(this.comboBox1);
+            this.Controls.Add(this.checkBox1);
             this.Controls.Add(this.checkedListBox2);
             this.Controls.Add(this.checkedListBox1);
             this.Controls.Add(this.listView1);
@@ -134,6 +183,7 @@ namespace BrabeTra
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "BrabeTra - آخرین آگهی های استخدام";
             this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.ResumeLayout(false);
 
         }
@@ -153,6 +203,8 @@ namespace BrabeTra
             feedManager.fillListView();
             feedManager.removeDuplicateItemFromArrayList(this);
             feedManager.fillListView2(listView1, showTitleList);
+            if (checkBox1.Checked && showTitleList.Count > 0)
+                notifyIcon1.ShowBalloonTip(10000, "BrabeTra", showTitleList[0].ToString(), ToolTipIcon.Info);
         }
 
         private void openLink(string url)
@@ -178,6 +230,33 @@ namespace BrabeTra
                 flowLayoutPanel1.Controls.Add(button);
             }
             linkLabel1.Text = feedManager.adsLink;
+            comboBox1.SelectedIndex = 0;
+            if (Settings.ReadSettings(settingsFile, props))
+            {
+                checkBox1.Checked = props.balon;
+                comboBox1.SelectedIndex = props.combo;
+                for (int i = 0; i < checkedListBox2.Items.Count; i++)
+                    checkedListBox2.SetItemChecked(i, props.check2.Contains(checkedListBox2.Items[i].ToString()));
+            }
+            refreshFeed();
+            timer1.Start();
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            props.balon = checkBox1.Checked;
+            props.combo = comboBox1.SelectedIndex;
+            props.check2 = checkedListBox2.CheckedItems.Cast<object>().Select(x => x.ToString()).ToArray();
+            Settings.SaveSettings(settingsFile, props);
+        }
+
+        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            timer1.Interval = intervals[comboBox1.SelectedIndex] * 60000;
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
             refreshFeed();
         }
 
