@@ -191,6 +191,7 @@ namespace BrabeTra
         public Form1()
         {
             InitializeComponent();
+            comboBox1.SelectedIndex = 0;
         }
 
         private void refreshFeed()
@@ -230,7 +231,6 @@ namespace BrabeTra
                 flowLayoutPanel1.Controls.Add(button);
             }
             linkLabel1.Text = feedManager.adsLink;
-            comboBox1.SelectedIndex = 0;
             if (Settings.ReadSettings(settingsFile, props))
             {
                 checkBox1.Checked = props.balon;
