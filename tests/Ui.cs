@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -12,27 +14,43 @@ using Xunit;
 
 namespace BrabeTra.Tests
 {
-    // Runs each test's forms on a thread of their own, as the program's Main does, and reads the stand-in's data.
+    // Runs the tests' forms on one thread with a message loop, as the program's Main does, and reads the stand-in's data.
     static class Ui
     {
         static readonly string Stubs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs");
+        static readonly Control Host = StartHost();
 
-        // Mono frees a finished HTTP connection through the thread that opened it, and a test's thread stops
-        // pumping messages once its form is shown: let the many forms of a run have connections of their own.
-        static Ui()
+        // Each Form1 leaves its first request to the app's server open, and all requests share the stand-in proxy's
+        // connections: let the many forms of a run have connections enough.
+        static Control StartHost()
         {
             ServicePointManager.DefaultConnectionLimit = 100;
+            Control host = null;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                host = new Control();
+                host.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return host;
         }
 
         public static void Run(Action body)
         {
-            Exception error = null;
-            var thread = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null)
-                throw new Exception(error.Message, error);
+            try
+            {
+                Host.Invoke(body);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+            }
         }
 
         // Pumps the form's messages until done() holds, for at most 20 seconds.

@@ -365,7 +365,28 @@ namespace BrabeTra
             feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d8%a2%d8%b0%d8%b1%d8%a8%d8%a7%db%8c%d8%ac%d8%a7%d9%86-%d8%ba%d8%b1%d8%a8%db%8c/feed");
             feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%D8%A2%DA%AF%D9%87%DB%8C-%D8%A7%D8%B3%D8%AA%D8%AE%D8%AF%D8%A7%D9%85-%D8%A8%D9%88%D8%B4%D9%87%D8%B1/feed");
             feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/estekhdam-tehran/feed");
-
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d8%ae%d8%b1%d8%a7%d8%b3%d8%a7%d9%86-%d8%ac%d9%86%d9%88%d8%a8%db%8c/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d8%ae%d8%b1%d8%a7%d8%b3%d8%a7%d9%86-%d8%b1%d8%b6%d9%88%db%8c/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d8%ae%d8%b1%d8%a7%d8%b3%d8%a7%d9%86-%d8%b4%d9%85%d8%a7%d9%84%db%8c/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d8%ae%d9%88%d8%b2%d8%b3%d8%aa%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d8%b2%d9%86%d8%ac%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d8%b3%d9%85%d9%86%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%81%d8%a7%d8%b1%d8%b3/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%82%d8%b2%d9%88%db%8c%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%82%d9%85/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%da%a9%d8%b1%d8%af%d8%b3%d8%aa%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%da%a9%d8%b1%d9%85%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%da%a9%d8%b1%d9%85%d8%a7%d9%86%d8%b4%d8%a7%d9%87/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%da%af%d9%84%d8%b3%d8%aa%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%da%af%db%8c%d9%84%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%84%d8%b1%d8%b3%d8%aa%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%85%d8%a7%d8%b2%d9%86%d8%af%d8%b1%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%85%d8%b1%da%a9%d8%b2%db%8c/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%87%d8%b1%d9%85%d8%b2%da%af%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%87%d9%85%d8%af%d8%a7%d9%86/feed");
+            feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%db%8c%d8%b2%d8%af/feed");
+            f0.Show(this);
+            backgroundWorker1.RunWorkerAsync();
         }
 
         private void listView1_DoubleClick(object sender, EventArgs e)

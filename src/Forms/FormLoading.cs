@@ -55,6 +55,7 @@ namespace BrabeTra
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "BrabeTra";
+            this.TopMost = true;
             this.ResumeLayout(false);
 
         }
