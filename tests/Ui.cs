@@ -14,14 +14,15 @@ using Xunit;
 
 namespace BrabeTra.Tests
 {
-    // Runs the tests' forms on one thread with a message loop, as the program's Main does, and reads the stand-in's data.
+    // Runs the tests' forms on one thread with a message loop, as the program's Main does (under Mono, a
+    // BackgroundWorker's completion reaches only the first thread that made a control), and reads the stand-in's data.
     static class Ui
     {
         static readonly string Stubs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs");
         static readonly Control Host = StartHost();
 
-        // Each Form1 leaves its first request to the app's server open, and all requests share the stand-in proxy's
-        // connections: let the many forms of a run have connections enough.
+        // FeedManager.loading1 never closes its readers, so each Form1 keeps a connection to the stand-in proxy busy:
+        // the program makes one Form1, a test run several, so let them have connections enough.
         static Control StartHost()
         {
             ServicePointManager.DefaultConnectionLimit = 100;
