@@ -10,7 +10,7 @@ namespace BrabeTra.Tests
         [Fact]
         public void ListsTheGeneralFeedsTitlesOnceEachInFeedOrder()
         {
-            string[] feed = Ui.Stub("ads.xml").Descendants("item").Select(x => x.Element("title").Value).ToArray();
+            string[] feed = Ui.FeedTitles();
             Assert.NotEqual(feed.Length, feed.Distinct().Count());
             Ui.Run(() =>
             {

@@ -9,7 +9,7 @@ namespace BrabeTra.Tests
         [Fact]
         public void ShowsTheLoadingFormThenTheGeneralFeedsItemsWithTheirSolarDates()
         {
-            string[] feed = Ui.Stub("ads.xml").Descendants("item").Select(x => x.Element("title").Value).ToArray();
+            string[] feed = Ui.FeedTitles();
             Ui.Run(() =>
             {
                 using (var form = new Form2())

@@ -75,5 +75,11 @@ namespace BrabeTra.Tests
         {
             return XDocument.Load(Path.Combine(Stubs, file));
         }
+
+        // The titles of the stand-in's general feed, every item of stubs/ads.xml in order.
+        public static string[] FeedTitles()
+        {
+            return Stub("ads.xml").Descendants("item").Select(x => x.Element("title").Value).ToArray();
+        }
     }
 }
