@@ -51,7 +51,7 @@ namespace BrabeTra
             set { titles = value; }
         }
 
-        public void readFeed()//بارگزاری و وارد مرحله تجزیه شدن فیدهای خوانده شده
+        public bool readFeed()//بارگزاری و وارد مرحله تجزیه شدن فیدهای خوانده شده
         {
             XDocument oldDoc = null;
             try
@@ -63,10 +63,12 @@ namespace BrabeTra
                 {
                     doc = XDocument.Load(feedReader);
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 doc = oldDoc;
+                return false;
             }
         }
 
@@ -79,9 +81,9 @@ namespace BrabeTra
             var items = from el in doc.Elements("rss").Elements("channel").Elements("item")
                         select new
                         {
-                            Title = el.Element("title").Value,
-                            Link = el.Element("link").Value,
-                            Description = el.Element("description").Value
+                            Title = (string)el.Element("title") ?? "",
+                            Link = (string)el.Element("link") ?? "",
+                            Description = (string)el.Element("description") ?? ""
                         };
             foreach (var x in items)
             {

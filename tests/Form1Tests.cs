@@ -40,6 +40,20 @@ namespace BrabeTra.Tests
         }
 
         [Fact]
+        public void ShowsNoAdsButTheAppServersListsWhenTheFeedCantBeReached()
+        {
+            Ui.Run(() => Ui.Unreachable(@"jobfeeds\.example", () =>
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    Assert.Empty(((ListView)form.Controls["listView1"]).Items);
+                    Assert.Equal(Titles("ostan.xml", "Ostan"), ((CheckedListBox)form.Controls["checkedListBox2"]).Items.Cast<string>());
+                }
+            }));
+        }
+
+        [Fact]
         public void RestoresTheBalloonIntervalAndProvincesItSavedOnClosing()
         {
             Ui.Run(() =>

@@ -66,6 +66,22 @@ namespace BrabeTra.Tests
             Assert.True(done());
         }
 
+        // Runs body with the requests for the hosts that match host (a pattern, as in a proxy's bypass list) sent
+        // past the stand-in, straight to a site that can't be reached here, as when it is down.
+        public static void Unreachable(string host, Action body)
+        {
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy(Environment.GetEnvironmentVariable("http_proxy"), false, new[] { host });
+            try
+            {
+                body();
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+        }
+
         public static string[] Titles(ListView list)
         {
             return list.Items.Cast<ListViewItem>().Select(x => x.Text).ToArray();

@@ -200,7 +200,8 @@ namespace BrabeTra
             feedManager.feedTitles = showTitleList;
             feedManager.feedLinks = showUrlList;
             feedManager.feedCategories = showCatList;
-            feedManager.readFeed();
+            if (!feedManager.readFeed())
+                return;
             feedManager.fillListView();
             feedManager.removeDuplicateItemFromArrayList(this);
             feedManager.fillListView2(listView1, showTitleList);

@@ -286,13 +286,21 @@ namespace BrabeTra
                 string feedsUrl;
                 feedsUrl = feedsUrlList[checkedListBox1.CheckedIndices[i]].ToString();
 
-                XDocument doc = loadFeed(feedsUrl);
+                XDocument doc;
+                try
+                {
+                    doc = loadFeed(feedsUrl);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
                 var post = from element in doc.Elements("rss").Elements("channel").Elements("item")
                            select new
                            {
-                               Title = element.Element("title").Value,
-                               Link = element.Element("link").Value,
-                               Description = element.Element("description").Value,
+                               Title = (string)element.Element("title") ?? "",
+                               Link = (string)element.Element("link") ?? "",
+                               Description = (string)element.Element("description") ?? "",
                                PubDate = element.Element("pubDate").Value,
                                Category = (from category in element.Elements("category")
                                            select category).ToList()              //لیست دسته بندی های هر لینک
@@ -430,9 +438,9 @@ namespace BrabeTra
             var post = from element in doc.Elements("rss").Elements("channel").Elements("item")
                        select new
                        {
-                           Title = element.Element("title").Value,
-                           Link = element.Element("link").Value,
-                           Description = element.Element("description").Value,
+                           Title = (string)element.Element("title") ?? "",
+                           Link = (string)element.Element("link") ?? "",
+                           Description = (string)element.Element("description") ?? "",
                            PubDate = element.Element("pubDate").Value,
                            Category = (from category in element.Elements("category")
                                        select category).ToList()              //لیست دسته بندی های هر لینک
@@ -455,7 +463,10 @@ namespace BrabeTra
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            get();
+            if (e.Error != null)
+                f0.Close();
+            else
+                get();
         }
     }
 }
