@@ -46,7 +46,9 @@ namespace BrabeTra.Tests
         {
             try
             {
-                Host.Invoke(body);
+                IAsyncResult run = Host.BeginInvoke(body);
+                Assert.True(run.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(1)), "the UI thread is still busy after a minute");
+                Host.EndInvoke(run);
             }
             catch (TargetInvocationException e)
             {
