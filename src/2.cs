@@ -19,7 +19,7 @@ namespace BrabeTra
         private ArrayList titles = null;
         private ListView listView = null;
         private PersianCalendar pdate = new PersianCalendar();
-        public ArrayList buttons = null;
+        public ArrayList buttons = new ArrayList();
         public List<string> mashagelTitle = new List<string>();
         public List<string> mashagelCode = new List<string>();
         public List<string> ostanTitle = new List<string>();

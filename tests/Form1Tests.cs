@@ -40,17 +40,29 @@ namespace BrabeTra.Tests
         }
 
         [Fact]
-        public void ShowsNoAdsButTheAppServersListsWhenTheFeedCantBeReached()
+        public void ShowsWhatItCanReachWhenTheFeedsOrTheAppServerAreDown()
         {
-            Ui.Run(() => Ui.Unreachable(@"jobfeeds\.example", () =>
+            Ui.Run(() =>
             {
-                using (var form = new Form1())
+                Ui.Unreachable(@"jobfeeds\.example", () =>
                 {
-                    form.Show();
-                    Assert.Empty(((ListView)form.Controls["listView1"]).Items);
-                    Assert.Equal(Titles("ostan.xml", "Ostan"), ((CheckedListBox)form.Controls["checkedListBox2"]).Items.Cast<string>());
-                }
-            }));
+                    using (var form = new Form1())
+                    {
+                        form.Show();
+                        Assert.Empty(((ListView)form.Controls["listView1"]).Items);
+                        Assert.Equal(Titles("ostan.xml", "Ostan"), ((CheckedListBox)form.Controls["checkedListBox2"]).Items.Cast<string>());
+                    }
+                });
+                Ui.Unreachable(@"jobfeed\.example", () =>
+                {
+                    using (var form = new Form1())
+                    {
+                        form.Show();
+                        Assert.Equal(Ui.FeedTitles().Distinct(), Ui.Titles((ListView)form.Controls["listView1"]));
+                        Assert.Empty(((CheckedListBox)form.Controls["checkedListBox2"]).Items);
+                    }
+                });
+            });
         }
 
         [Fact]

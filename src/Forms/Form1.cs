@@ -219,7 +219,13 @@ namespace BrabeTra
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            feedManager.loading1();
+            try
+            {
+                feedManager.loading1();
+            }
+            catch (Exception)
+            {
+            }
             feedManager.fillCheckBoxListMashagel(checkedListBox1);
             feedManager.fillCheckBoxListOstan(checkedListBox2);
             for (int i = 0; i < feedManager.buttons.Count; i += 2)
