@@ -53,10 +53,8 @@ namespace BrabeTra
 
         public bool readFeed()//بارگزاری و وارد مرحله تجزیه شدن فیدهای خوانده شده
         {
-            XDocument oldDoc = null;
             try
             {
-                oldDoc = doc;
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.DtdProcessing = DtdProcessing.Ignore;
                 using (XmlReader feedReader = XmlReader.Create(URL, settings))
@@ -65,15 +63,14 @@ namespace BrabeTra
                 }
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                doc = oldDoc;
                 return false;
             }
         }
 
         public String adsLink;
-        public void fillListView()
+        public void fillFeedLists()
         {
             links.Clear();
             categories.Clear();
@@ -92,16 +89,16 @@ namespace BrabeTra
                 links.Add(x.Link);
             }
         }
-        public void fillListView2(ListView lst , ArrayList title)
+        public void fillListView(ListView lst , ArrayList title)
         {
             lst.Items.Clear();
             foreach (Object x in title)
             {
-                var items = lst.Items.Add(x.ToString());
+                lst.Items.Add(x.ToString());
             }
         }
 
-        public void loading1()
+        public void loadAppData()
         {
             mashagelCode.Clear();
             mashagelTitle.Clear();
@@ -109,12 +106,11 @@ namespace BrabeTra
             ostanCode.Clear();
             ostanTitle.Clear();
 
-            XmlReader reader = null;
-            reader = XmlReader.Create("http://jobfeed.example/app/mashagel.xml");
+            XmlReader reader = XmlReader.Create("http://jobfeed.example/app/mashagel.xml");
             while (reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element)
-                    if ((reader.Name == "Mashagel"))
+                    if (reader.Name == "Mashagel")
                     {
                         if (reader.HasAttributes)
                         {
@@ -128,7 +124,7 @@ namespace BrabeTra
             while (reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element)
-                    if ((reader.Name == "Ostan"))
+                    if (reader.Name == "Ostan")
                     {
                         if (reader.HasAttributes)
                         {
@@ -144,7 +140,7 @@ namespace BrabeTra
             while (reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element)
-                    if ((reader.Name == "Button"))
+                    if (reader.Name == "Button")
                     {
                         if (reader.HasAttributes)
                         {
@@ -158,7 +154,7 @@ namespace BrabeTra
             while (reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element)
-                    if ((reader.Name == "Link"))
+                    if (reader.Name == "Link")
                     {
                         if (reader.HasAttributes)
                         {
@@ -173,7 +169,7 @@ namespace BrabeTra
             chk.Items.Clear();
             foreach (var x in this.mashagelTitle)
             {
-                chk.Items.Add(x.ToString());
+                chk.Items.Add(x);
             }
         }
         public void fillCheckBoxListOstan(CheckedListBox chk)
@@ -181,27 +177,27 @@ namespace BrabeTra
             chk.Items.Clear();
             foreach (var x in this.ostanTitle)
             {
-                chk.Items.Add(x.ToString());
+                chk.Items.Add(x);
             }
         }
 
         public void removeDuplicateItemFromArrayList(Form1 f1)
         {
-            var aList = new ArrayList();
-            var bList = new ArrayList();
-            var cList = new ArrayList();
+            var titleList = new ArrayList();
+            var urlList = new ArrayList();
+            var catList = new ArrayList();
 
             for (var i = 0; i < f1.showTitleList.Count; i++)
-                if (!aList.Contains(f1.showTitleList[i]))
+                if (!titleList.Contains(f1.showTitleList[i]))
                 {
-                    aList.Add(f1.showTitleList[i]);
-                    bList.Add(f1.showUrlList[i]);
-                    cList.Add(f1.showCatList[i]);
+                    titleList.Add(f1.showTitleList[i]);
+                    urlList.Add(f1.showUrlList[i]);
+                    catList.Add(f1.showCatList[i]);
                 }
 
-            f1.showTitleList = aList;
-            f1.showUrlList = bList;
-            f1.showCatList = cList;
+            f1.showTitleList = titleList;
+            f1.showUrlList = urlList;
+            f1.showCatList = catList;
         }
     }
 }

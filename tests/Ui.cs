@@ -21,7 +21,7 @@ namespace BrabeTra.Tests
         static readonly string Stubs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs");
         static readonly Control Host = StartHost();
 
-        // FeedManager.loading1 never closes its readers, so each Form1 keeps a connection to the stand-in proxy busy:
+        // FeedManager.loadAppData never closes its readers, so each Form1 keeps a connection to the stand-in proxy busy:
         // the program makes one Form1, a test run several, so let them have connections enough.
         static Control StartHost()
         {

@@ -202,9 +202,9 @@ namespace BrabeTra
             feedManager.feedCategories = showCatList;
             if (!feedManager.readFeed())
                 return;
-            feedManager.fillListView();
+            feedManager.fillFeedLists();
             feedManager.removeDuplicateItemFromArrayList(this);
-            feedManager.fillListView2(listView1, showTitleList);
+            feedManager.fillListView(listView1, showTitleList);
             if (checkBox1.Checked && showTitleList.Count > 0)
                 notifyIcon1.ShowBalloonTip(10000, "BrabeTra", showTitleList[0].ToString(), ToolTipIcon.Info);
         }
@@ -221,7 +221,7 @@ namespace BrabeTra
         {
             try
             {
-                feedManager.loading1();
+                feedManager.loadAppData();
             }
             catch (Exception)
             {
