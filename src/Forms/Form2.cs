@@ -25,7 +25,7 @@ namespace BrabeTra
         private ArrayList linkList = new ArrayList();
         private ArrayList categoryList = new ArrayList();
         private ListView listView1;
-        private FormLoading f0 = new FormLoading();
+        private FormLoading loadingForm = new FormLoading();
         private ColumnHeader columnHeader1;
         private ColumnHeader columnHeader2;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
@@ -283,8 +283,7 @@ namespace BrabeTra
             listView1.Items.Clear();
             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
             {
-                string feedsUrl;
-                feedsUrl = feedsUrlList[checkedListBox1.CheckedIndices[i]].ToString();
+                string feedsUrl = feedsUrlList[checkedListBox1.CheckedIndices[i]].ToString();
 
                 XDocument doc;
                 try
@@ -314,31 +313,31 @@ namespace BrabeTra
                     linkList.Add(item.Link);                                                      // آدرس مورد نظر ذخیره می شود
                 }
             }
-            readCategory(listView1, checkedListBox2);
-            readCategory(listView1, checkedListBox3);
+            filterByCategory(listView1, checkedListBox2);
+            filterByCategory(listView1, checkedListBox3);
         }
 
 
-        void readCategory(ListView showListView, CheckedListBox checkBox)
+        void filterByCategory(ListView showListView, CheckedListBox checkBox)
         {
-            List<ListViewItem> l1 = new List<ListViewItem>();
+            List<ListViewItem> tempItemList = new List<ListViewItem>();
             ArrayList templinkList = new ArrayList();
-            ArrayList M = new ArrayList();
+            ArrayList tempCategoryList = new ArrayList();
             for (int i = 0; i < checkBox.CheckedItems.Count; i++)
             {
                 string catItems = checkBox.CheckedItems[i].ToString();
                 foreach (ListViewItem item in showListView.Items)
                 {
-                    if (l1.Contains(item))
+                    if (tempItemList.Contains(item))
                         continue;
-                    List<XElement> xm1 = (List<XElement>)categoryList[item.Index];
-                    foreach (var a in xm1)
+                    List<XElement> categories = (List<XElement>)categoryList[item.Index];
+                    foreach (var category in categories)
                     {
-                        if (a.Value.IndexOf(catItems) != -1)
+                        if (category.Value.IndexOf(catItems) != -1)
                         {
-                            l1.Add(item);
+                            tempItemList.Add(item);
                             templinkList.Add(linkList[item.Index].ToString());
-                            M.Add(categoryList[item.Index]);
+                            tempCategoryList.Add(categoryList[item.Index]);
                             break;
                         }
                     }
@@ -347,11 +346,11 @@ namespace BrabeTra
             if (checkBox.CheckedItems.Count > 0)
             {
                 showListView.Items.Clear();
-                foreach (ListViewItem item in l1)
+                foreach (ListViewItem item in tempItemList)
                     showListView.Items.Add(item);
 
                 linkList = templinkList;
-                categoryList = M;
+                categoryList = tempCategoryList;
             }
 
 
@@ -393,7 +392,7 @@ namespace BrabeTra
             feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%87%d8%b1%d9%85%d8%b2%da%af%d8%a7%d9%86/feed");
             feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%d9%87%d9%85%d8%af%d8%a7%d9%86/feed");
             feedsUrlList.Add("http://jobfeeds.example/category/agahi-estekhdam/estekhdam-ostani/%d8%a2%da%af%d9%87%db%8c-%d8%a7%d8%b3%d8%aa%d8%ae%d8%af%d8%a7%d9%85-%db%8c%d8%b2%d8%af/feed");
-            f0.Show(this);
+            loadingForm.Show(this);
             backgroundWorker1.RunWorkerAsync();
         }
 
@@ -409,9 +408,8 @@ namespace BrabeTra
         {
             List<ListViewItem> uniqueItemList = new List<ListViewItem>();
             List<ListViewItem> duplicateItemList = new List<ListViewItem>();
-            foreach (object item in lv.Items)
+            foreach (ListViewItem lvItem in lv.Items)
             {
-                ListViewItem lvItem = (ListViewItem)item;
                 if (uniqueItemList.Contains(lvItem))
                 {
                     //اگر تکراری باشد
@@ -420,9 +418,8 @@ namespace BrabeTra
                 else
                     uniqueItemList.Add(lvItem);
             }
-            foreach (ListViewItem item in duplicateItemList)
+            foreach (ListViewItem lvItem in duplicateItemList)
             {
-                ListViewItem lvItem = item;
                 lv.Items.Remove(lvItem);
             }
         }
@@ -432,7 +429,7 @@ namespace BrabeTra
             string feedsUrl = "http://jobfeeds.example/category/agahi-estekhdam/feed";
             doc = loadFeed(feedsUrl);
         }
-        void get()
+        void showFeed()
         {
             PersianCalendar pc = new PersianCalendar();
             var post = from element in doc.Elements("rss").Elements("channel").Elements("item")
@@ -453,20 +450,20 @@ namespace BrabeTra
                 categoryList.Add(item.Category);                                              //دسنه بندی دخیره می شود
                 linkList.Add(item.Link);                                                      // آدرس مورد نظر ذخیره می شود
             }
-            f0.Close();
+            loadingForm.Close();
         }
         private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            f0.BringToFront();
+            loadingForm.BringToFront();
             Application.DoEvents();
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null)
-                f0.Close();
+                loadingForm.Close();
             else
-                get();
+                showFeed();
         }
     }
 }
