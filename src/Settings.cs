@@ -84,7 +84,7 @@ namespace BrabeTra
 	{
 		private bool _balon;
 		private int _combo;
-		private string[] _check2;
+		private string[] _checkedOstan;
 		
 		public bool balon
 		{
@@ -98,10 +98,10 @@ namespace BrabeTra
 			set { _combo = value; }
 		}
 		
-		public string[] check2
+		public string[] checkedOstan
 		{
-			get { return _check2; }
-			set { _check2 = value; }
+			get { return _checkedOstan; }
+			set { _checkedOstan = value; }
 		}
 	}
 }

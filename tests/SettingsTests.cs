@@ -9,11 +9,11 @@ namespace BrabeTra.Tests
         [Fact]
         public void ReadSettingsOnAMissingFileReturnsFalseAndChangesNothing()
         {
-            var props = new saveProperties { balon = true, combo = 3, check2 = new[] { "تهران" } };
+            var props = new saveProperties { balon = true, combo = 3, checkedOstan = new[] { "تهران" } };
             Assert.False(Settings.ReadSettings(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"), props));
             Assert.True(props.balon);
             Assert.Equal(3, props.combo);
-            Assert.Equal(new[] { "تهران" }, props.check2);
+            Assert.Equal(new[] { "تهران" }, props.checkedOstan);
         }
     }
 }

@@ -243,7 +243,7 @@ namespace BrabeTra
                 checkBox1.Checked = props.balon;
                 comboBox1.SelectedIndex = props.combo;
                 for (int i = 0; i < checkedListBox2.Items.Count; i++)
-                    checkedListBox2.SetItemChecked(i, props.check2.Contains(checkedListBox2.Items[i].ToString()));
+                    checkedListBox2.SetItemChecked(i, props.checkedOstan.Contains(checkedListBox2.Items[i].ToString()));
             }
             refreshFeed();
             timer1.Start();
@@ -253,7 +253,7 @@ namespace BrabeTra
         {
             props.balon = checkBox1.Checked;
             props.combo = comboBox1.SelectedIndex;
-            props.check2 = checkedListBox2.CheckedItems.Cast<object>().Select(x => x.ToString()).ToArray();
+            props.checkedOstan = checkedListBox2.CheckedItems.Cast<object>().Select(x => x.ToString()).ToArray();
             Settings.SaveSettings(settingsFile, props);
         }
 
